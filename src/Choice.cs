@@ -42,4 +42,27 @@ public class Choice : NEActionSequence
 	/// Also handle it as is on client adapter basis.
 	/// </summary>
 	public bool m_useBracketEscape = true;
+
+	/// <summary>
+	/// Shown when m_show is true, or, when m_show is empty, when every condition holds.
+	/// </summary>
+	public bool IsShown (NEObject a_context)
+	{
+		if (string.IsNullOrEmpty (m_show))
+			return m_conditions.TrueForAll (a_condition => a_condition.Evaluate (a_context));
+		return new NECondition { m_expression = m_show }.Evaluate (a_context);
+	}
+
+	public bool IsEnabled (NEObject a_context)
+	{
+		return new NECondition { m_expression = m_enabled }.Evaluate (a_context);
+	}
+
+	/// <summary>
+	/// The line, with its tags read when m_useBracketEscape is set.
+	/// </summary>
+	public string GetLine (NEObject a_context)
+	{
+		return m_useBracketEscape ? NEUtils.Interpret (a_context, m_line, false) : m_line;
+	}
 }

@@ -29,9 +29,7 @@ public class Test : MonoBehaviour
       foreach (string expression in expressions)
       {
         Expression e = new Expression (expression);
-        // The cast assumes every entry yields a bool; the last two entries are plain string
-        // literals, not comparisons.
-        Debug.Log ("Evaluating '" + expression + "':" + (bool)e.Evaluate ());
+        Debug.Log ("Evaluating '" + expression + "':" + e.Evaluate ());
       }
     }
   }

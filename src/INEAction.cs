@@ -1,0 +1,13 @@
+/// <summary>
+/// One step of a scene.
+/// </summary>
+public interface INEAction
+{
+	NEScene Scene { get; set; }
+
+	void Start ();
+
+	NEActionResult Update ();
+
+	void Stop ();
+}

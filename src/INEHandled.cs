@@ -1,0 +1,6 @@
+/// <summary>
+/// What a tag can reference.
+/// </summary>
+public interface INEHandled
+{
+}
