@@ -66,10 +66,7 @@ public class NEObject : INEHandled
   {
     // Returns null both when the key is absent and when the stored value is not an INEHandled.
     if (m_variables.ContainsKey (a_key) && m_variables [a_key] is INEHandled)
-    {
-      INEHandled objRef = (INEHandled)m_variables [a_key];
-      return objRef;
-    }
+      return (INEHandled)m_variables [a_key];
     else
       return null;
   }
