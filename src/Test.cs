@@ -27,10 +27,7 @@ public class Test : MonoBehaviour
       Debug.Log (NEUtils.Interpret (NarrativeEngineManager.instance.Context, "Total bioronite : [Game.Bioronite] units or [Game.[Game.FieldBioronite]]", false));
 
       foreach (string expression in expressions)
-      {
-        Expression e = new Expression (expression);
-        Debug.Log ("Evaluating '" + expression + "':" + e.Evaluate ());
-      }
+        Debug.Log ("Evaluating '" + expression + "':" + new Expression (expression).Evaluate ());
     }
   }
 }
